@@ -20,6 +20,10 @@ public class AiFsm_Idle : BaseFsm<eAI_STATE>
 
     public override void Update()
     {
+        if (getEntity.getData.teamType == eENTITY_TYPE.MONSTER)
+            Update_Monster();
+        else if (getEntity.getData.teamType == eENTITY_TYPE.USER)
+            Update_User();
     }
 
     public override void End()
@@ -86,7 +90,7 @@ public class AiFsm_Idle : BaseFsm<eAI_STATE>
             return;
         }
 
-        if (skill.getRecord.Skl_Type == eSkill_Type.COMMON_ATTACK)
+        if (skill.getRecord.Skl_Type == eSkl_Type.NORMAL)
         {
             // A common attack waits until the remaining hit time reaches zero.
             if (getEntity.getAttackData.getHitRemainTime > 0)

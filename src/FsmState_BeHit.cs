@@ -23,7 +23,7 @@ public class FsmState_BeHit : EntityFsm
             
             // Restore a normal target NPC and drop it as target
             if (player.getAttackData.getTargetNpc != null && 
-                player.getAttackData.getTargetNpc.npcData.npcType == eNpcType.Normal)
+                player.getAttackData.getTargetNpc.npcData.npcType == eNPC_TYPE.NORMAL)
             {
                 // The opponent's HP is refilled to max before the target is cleared, so a dropped
                 // normal NPC keeps no damage.

@@ -5,7 +5,7 @@ public enum MISSTION_DATA_STATE
     /// Values are fixed by hand, so reordering these members changes nothing. A new state needs a
     /// number not yet used.
     /// </summary>
-    DOING           = 0
+    ACTIVE          = 0
     , COMPLETE         = 1
     , RECEIVE_COMPLETE = 2
 }
@@ -396,6 +396,8 @@ public enum eNPC_TYPE
 	 PRISONER
 	, MERCHANT
 	, OLD_FRIEND
+	, NORMAL
+	, OCCUPY
 }
 //===========================================================================[ePIERCE]
 public enum ePIERCE
@@ -604,6 +606,12 @@ public enum eTRACK_ACTION
 	,COMPLETE			= 8
 	,USE_HOLYWATER		= 9
 	,ADFAIL			    = 10
+}
+//===========================================================================[eUSER_MOVE_WAY]
+public enum eUSER_MOVE_WAY
+{
+	 SWIPE
+	,JOYPAD
 }
 //===========================================================================[eWEAPON_TYPE]
 public enum eWEAPON_TYPE

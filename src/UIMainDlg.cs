@@ -1,0 +1,86 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The main UI: the main buttons, the tab bar, the inventory, the tutorial, the mission alarm and
+/// the panel (AttachUI) that dialogs open under. It opens the skill, party and inventory dialogs.
+/// </summary>
+public class UIMainDlg : MonoSingletonBase<UIMainDlg>
+{
+    public const string skill_path = "UI/Popup/Prefabs/SkillDlg";
+    public const string party_path = "UI/Popup/Prefabs/PartyDlg";
+    public const string worldmap_path = "UI/Popup/Prefabs/WorldMap";
+
+    public GameObject mainBtn;
+    public Button btnSkill;
+    public Button btnParty;
+    public Button btnInven;
+    public GameObject misstionAlarm;
+    public UITab tab;
+    public UITutorialPopup tutorial;
+
+    public UISkillDlg skillDlg;
+    public UIPopupDlg partyDlg;
+    public UIInvenDlg invenDlg;
+    public UIPartyReplaceDlg partyReplaceDlg;
+
+    protected override void Awake()
+    {
+        base.Awake();
+
+        btnSkill.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
+        btnSkill.onClick.AddListener(OpenSkill);
+        btnParty.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
+        btnParty.onClick.AddListener(OpenParty);
+        btnInven.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
+        btnInven.onClick.AddListener(OpenInven);
+    }
+
+    /// <summary>
+    /// The main buttons hide and the field pauses while a dialog is open.
+    /// </summary>
+    public void OpenSkill()
+    {
+        SetMainBtnActive(false);
+        XcSingleton<GameLogicMgr>.Instance.SetUIPause(true);
+
+        skillDlg = UIPopupDlg.OpenDlg<UISkillDlg>(skill_path, -1000);
+        skillDlg.tab = tab;
+        skillDlg.Open();
+    }
+
+    public void OpenParty()
+    {
+        SetMainBtnActive(false);
+        XcSingleton<GameLogicMgr>.Instance.SetUIPause(true);
+
+        partyDlg = UIPopupDlg.OpenDlg<UIPopupDlg>(party_path, -1000);
+        partyDlg.Open();
+    }
+
+    public void OpenInven()
+    {
+        SetMainBtnActive(false);
+        XcSingleton<GameLogicMgr>.Instance.SetUIPause(true);
+
+        invenDlg.Open();
+    }
+
+    /// <summary>
+    /// The return stone's world map, to pick where to go.
+    /// </summary>
+    public void OpenWorldMap_Portal(UIInvenSlot _slot)
+    {
+        UIPopupDlg.OpenDlg<UIPopupDlg>(worldmap_path, -1500).Open();
+    }
+
+    public void SetMainBtnActive(bool _isActive)
+    {
+        mainBtn.SetActive(_isActive);
+    }
+
+    public void SetMisstionAlarm(bool _isAlarm)
+    {
+        misstionAlarm.SetActive(_isAlarm);
+    }
+}
