@@ -14,10 +14,10 @@ public class Define
     }
 
     /// <summary>
-    /// A skill can be raised up to the character's level.
+    /// A skill can be raised up to one level above the character's.
     /// </summary>
     public static int GetMaxSkillLevel(int _level)
     {
-        return _level;
+        return _level + 1;
     }
 }

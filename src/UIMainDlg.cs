@@ -16,6 +16,7 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
     public Button btnParty;
     public Button btnInven;
     public GameObject misstionAlarm;
+    public Text textGold;
     public UITab tab;
     public UITutorialPopup tutorial;
 
@@ -34,6 +35,11 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
         btnParty.onClick.AddListener(OpenParty);
         btnInven.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
         btnInven.onClick.AddListener(OpenInven);
+    }
+
+    void Update()
+    {
+        textGold.text = MathUtil.GetGoldString(XcSingleton<GameInfoMgr>.Instance.gameData.getGold);
     }
 
     /// <summary>
