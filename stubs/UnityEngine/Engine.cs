@@ -157,12 +157,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
 
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = clip != null;
-            if (isPlaying)
+            if (clip != null)
                 Debug.Log("Sound: " + clip.name);
         }
     }
