@@ -22,8 +22,6 @@ public class AiFsm_Idle : BaseFsm<eAI_STATE>
     {
         if (getEntity.getData.teamType == eENTITY_TYPE.MONSTER)
             Update_Monster();
-        else if (getEntity.getData.teamType == eENTITY_TYPE.USER)
-            Update_User();
     }
 
     public override void End()

@@ -17,7 +17,7 @@ public class AiFsm_ReturnSpawnPos : BaseFsm<eAI_STATE>
 
     /// <summary>
     /// Arrival needs both a stopped mover and a distance of 0.5 or less from spawn; stopping
-    /// anywhere else keeps it in this state.
+    /// anywhere else keeps it in this state, and it walks on (after a stun or a fear).
     /// </summary>
     public override void Update()
     {
@@ -28,6 +28,10 @@ public class AiFsm_ReturnSpawnPos : BaseFsm<eAI_STATE>
             m_entity.getData.SetHp( m_entity.getData.getMaxHp );
             m_entity.getFsmMgr.m_aiFsmMgr.SetState(eAI_STATE.IDLE);
             m_entity.isReturnSpawnPos = false;
+        }
+        else if (m_entity.getMover.isStop == true)
+        {
+            m_entity.getMover.SetMove(m_entity.getData.spawnPos);
         }
     }
 

@@ -36,7 +36,7 @@ public class EntityFsmMgr : FsmMgr<eENTITY_FSM>
     }
 
     /// <summary>
-    /// IDLE, HIT, DEATH and STUN have no state object: they are set as a type with no behaviour.
+    /// IDLE, DEATH and STUN have no state object: they are set as a type with no behaviour.
     /// </summary>
     public override bool Init()
     {
@@ -45,6 +45,7 @@ public class EntityFsmMgr : FsmMgr<eENTITY_FSM>
         AddFsm(eENTITY_FSM.BE_HIT, new FsmState_BeHit(m_entity));
         AddFsm(eENTITY_FSM.FEAR, new FsmState_Fear(m_entity));
         AddFsm(eENTITY_FSM.READY_HIT, new FsmState_HitReady(m_entity));
+        AddFsm(eENTITY_FSM.HIT, new FsmState_Hit(m_entity));
         AddFsm(eENTITY_FSM.END_HIT, new FsmState_HitEnd(m_entity));
         AddFsm(eENTITY_FSM.LEVEL_UP, new FsmState_LevelUp(m_entity));
 
@@ -67,6 +68,10 @@ public class EntityFsmMgr : FsmMgr<eENTITY_FSM>
 
     public override void Update()
     {
+        // LEVEL_UP lasts one update; then the entity is back in IDLE.
+        if (eENTITY_FSM.LEVEL_UP == getCurFsmType && eENTITY_FSM.NONE == m_nextFsmType)
+            m_nextFsmType = eENTITY_FSM.IDLE;
+
         if (eENTITY_FSM.NONE != m_nextFsmType)
         {
             eENTITY_FSM next = m_nextFsmType;

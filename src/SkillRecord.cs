@@ -16,6 +16,7 @@ public class SkillRecord
     public int Target_Count;
     public float Delay;
     public float CoolTime;
+    public List<int> pontencyList = new List<int>();
 
     public SkillRecord(Dictionary<string, string> _data)
     {
@@ -29,6 +30,9 @@ public class SkillRecord
         Target_Count = Converter.Get<int>(_data, "Target_Count", 1);
         Delay = Converter.Get<float>(_data, "Delay", 0.0f);
         CoolTime = Converter.Get<float>(_data, "CoolTime", 0.0f);
+        // The effects of the pontency table that the skill uses, as indexes separated by commas.
+        foreach (string pontencyIdx in Converter.Get<string>(_data, "Pontency", string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            pontencyList.Add(int.Parse(pontencyIdx));
     }
 
     public string GetName() { return name; }

@@ -13,6 +13,7 @@ public class TableMgr
     public MisstionTable                misstionTable = new MisstionTable(ReadRows("Table/Misstion"));
     public RecordTable<EntityRecord>    entityTable = new RecordTable<EntityRecord>(ReadRows("Table/Entity"), data => new EntityRecord(data), record => record.index);
     public RecordTable<SkillRecord>     skillTable = new RecordTable<SkillRecord>(ReadRows("Table/Skill"), data => new SkillRecord(data), record => record.index);
+    public PontencyTable                pontencyTable = new PontencyTable(ReadRows("Table/Pontency"));
     public RecordTable<ItemRecord>      itemTable = new RecordTable<ItemRecord>(ReadRows("Table/Item"), data => new ItemRecord(data), record => record.index);
 
     /// <summary>

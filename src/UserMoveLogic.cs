@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Walks the living party members in one direction until stopped. A screen direction (x, y)
-/// walks along the field's x and z.
+/// Walks the living party members that are neither stunned nor in fear in one direction until
+/// stopped. A screen direction (x, y) walks along the field's x and z.
 /// </summary>
 public class UserMoveLogic
 {
@@ -32,7 +32,7 @@ public class UserMoveLogic
 
         foreach (EntityBase entity in XcSingleton<GameInfoMgr>.Instance.userData.m_lifeEntityList)
         {
-            if (EntityBase.IsLife(entity))
+            if (EntityBase.IsLife(entity) && !entity.getBuffMgr.IsStun(false) && !entity.getBuffMgr.IsHorror(false))
                 entity.getMover.SetMove(entity.getMover.getPos + m_dir);
         }
     }

@@ -70,37 +70,34 @@ public class CombatTests : GameTest
     // Hit cycle
     //----------------------------------------
     [Fact]
-    public void HitCycleRetargetsWaitsTheDelayAndEndsInIdle()
+    public void HitCycleLandsTheSkillsEffectOnEachTargetForEachHitAndEndsInIdle()
     {
         StartGame();
         EntityBase near = Spawn(101, eENTITY_TYPE.MONSTER, new Vector3(3, 0, 0));
         EntityBase far = Spawn(101, eENTITY_TYPE.MONSTER, new Vector3(6, 0, 0));
-        Skill skill = Player.getData.getSkill;
-        Player.getAttackData.SetSkill(skill);
+        Player.getAttackData.SetSkill(Player.getData.getSkill);
         Player.getAttackData.SetHitCount(2);
 
         Player.SetState(eENTITY_FSM.READY_HIT);
         Frames(1);
         Assert.Equal(new List<EntityBase> { near, far }, Player.getAttackData.getTargetList);
         Assert.True(Player.getAnimation.isSkillStop);
-        Frames(1);
-        Assert.Equal(eENTITY_FSM.HIT, State(Player));
 
-        Player.SetState(eENTITY_FSM.END_HIT);
-        Frames(1);
-        Assert.Equal(1, Player.getAttackData.getHitCount);
-        Tick(0.3f);
-        Assert.Equal(eENTITY_FSM.END_HIT, State(Player));
-        // Through READY_HIT again, now without retargeting, to HIT.
-        Tick(0.3f);
-        Assert.Equal(eENTITY_FSM.HIT, State(Player));
-        Assert.False(Player.getAnimation.isSkillStop);
-
-        Player.SetState(eENTITY_FSM.END_HIT);
-        Frames(2);
-        Assert.Equal(eENTITY_FSM.IDLE, State(Player));
+        List<eENTITY_FSM> states = new List<eENTITY_FSM> { State(Player) };
+        for (int i = 0; i < 40; ++i)
+        {
+            Frames(1);
+            if (states[states.Count - 1] != State(Player))
+                states.Add(State(Player));
+        }
+        Assert.Equal(new[] { eENTITY_FSM.READY_HIT, eENTITY_FSM.HIT, eENTITY_FSM.END_HIT, eENTITY_FSM.READY_HIT,
+                             eENTITY_FSM.HIT, eENTITY_FSM.END_HIT, eENTITY_FSM.IDLE }, states);
+        // Whirlwind's row: 30*(1 + 1/2)*100/(100+5) a hit, twice on both.
+        Assert.Equal(100 - 2 * 4500f / 105, near.getData.getHp, 3);
+        Assert.Equal(100 - 2 * 4500f / 105, far.getData.getHp, 3);
         Assert.Empty(Player.getAttackData.getTargetList);
         Assert.Same(Player.getData.getAttackSkill, Player.getAttackData.getSkill);
+        Assert.False(Player.getAnimation.isSkillStop);
     }
 
     [Fact]
@@ -230,6 +227,8 @@ public class CombatTests : GameTest
         Assert.Equal("LEVELUP", sent.Key);
         Assert.Equal(1, sent.Value["mapId"]);
         Assert.Equal(1, sent.Value["level"]);
+        Frames(1);
+        Assert.Equal(eENTITY_FSM.IDLE, State(Player));
     }
 
     //========================================
@@ -250,15 +249,16 @@ public class CombatTests : GameTest
         Assert.Equal(eAI_STATE.RETURN_SPAWN_POSITION, monster.getFsmMgr.m_aiFsmMgr.getCurFsmType);
         Assert.True(monster.isReturnSpawnPos);
 
-        // Stopped on the way, it stays returning and keeps its wounds.
+        // Stunned on the way, it stays returning, keeps its wounds and walks on after the stun.
         Tick(1.0f);
-        monster.getMover.Stop();
-        Tick(0.5f);
+        Record("3 STUN 8 100 0 0 2 0 PLUS DEBUFF").Use(30, Player.getData.getSkill, monster, Player);
+        Tick(1.0f);
+        Assert.Equal(eENTITY_FSM.STUN, State(monster));
+        Assert.True(monster.getMover.isStop);
         Assert.Equal(eAI_STATE.RETURN_SPAWN_POSITION, monster.getFsmMgr.m_aiFsmMgr.getCurFsmType);
         Assert.Equal(30.0f, monster.getData.getHp);
 
-        monster.getMover.SetMove(spawn);
-        Tick(7.0f);
+        Tick(9.0f);
         Assert.Equal(spawn, monster.getMover.getPos);
         Assert.Equal(monster.getData.getMaxHp, monster.getData.getHp);
         Assert.Equal(eAI_STATE.IDLE, monster.getFsmMgr.m_aiFsmMgr.getCurFsmType);
