@@ -14,7 +14,7 @@ public class EntityData
     protected float[]               m_bonus = new float[System.Enum.GetValues(typeof(ePONTENCY_TYPE)).Length];
 
     public eENTITY_TYPE             teamType;
-    public eMONSTER_TYPE            monType = eMONSTER_TYPE.NONE;
+    public eMONSTER_TYPE            monType;
     public EntityExp                exp;
     public Vector3                  spawnPos;
     public float                    spawnRound;
@@ -25,6 +25,7 @@ public class EntityData
     {
         m_record = _record;
         teamType = _teamType;
+        monType = _record.monType;
         exp = new EntityExp(_level);
         maxLevel = _level;
 

@@ -19,6 +19,7 @@ public class EntityRecord
     public float size;
     public int skillIdx;
     public int attackSkillIdx;
+    public eMONSTER_TYPE monType;
 
     public EntityRecord(Dictionary<string, string> _data)
     {
@@ -35,6 +36,7 @@ public class EntityRecord
         size = Converter.Get<float>(_data, "Size", 1.0f);
         skillIdx = Converter.Get<int>(_data, "Skill", 0);
         attackSkillIdx = Converter.Get<int>(_data, "AttackSkill", 0);
+        monType = Converter.Get<eMONSTER_TYPE>(_data, "MonType", eMONSTER_TYPE.NONE);
     }
 
     public string getName { get { return name; } }

@@ -29,6 +29,10 @@ public class GameInfoMgr
     {
         foreach (InfoManagement info in getInfoList)
             info.Load();
+
+        // A daily mission set that has ended is renewed.
+        if (misstionData.IsEndTime())
+            misstionData.ResetMisstionData();
     }
 
     public void Save()

@@ -54,6 +54,7 @@ public class GameLogicMgr
             return;
 
         XcSingleton<TalkMgr>.Instance.Update();
+        XcSingleton<GameInfoMgr>.Instance.invenData.Update();
         m_userMoveLogic.Update();
 
         foreach (EntityBase entity in m_entityList.ToArray())

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using LitJson;
 using UnityEngine;
@@ -81,6 +82,9 @@ public class InfoManagement
                 list.Add(ToValue(_json[i]));
             return list;
         }
+
+        if (_json.IsDouble)
+            return ((double)_json).ToString(CultureInfo.InvariantCulture);
 
         return _json.ToString();
     }

@@ -30,6 +30,17 @@ public class InvenData : InfoManagement
     public bool isCooltime_hp { get { return 0.0f < getCooltime_hp; } }
     public bool isCooltime_mp { get { return 0.0f < getCooltime_mp; } }
 
+    /// <summary>
+    /// The running cooldowns count down with the game's time.
+    /// </summary>
+    public void Update()
+    {
+        getCooltime_hp = System.Math.Max(0.0f, getCooltime_hp - Time.deltaTime);
+        getCooltime_mp = System.Math.Max(0.0f, getCooltime_mp - Time.deltaTime);
+        getCooltime_stone = System.Math.Max(0.0f, getCooltime_stone - Time.deltaTime);
+        getCooltime_revival = System.Math.Max(0.0f, getCooltime_revival - Time.deltaTime);
+    }
+
     public void ResetCoolTime_stone() { getCooltime_stone = 0.0f; }
     public void ResetCoolTime_revival() { getCooltime_revival = 0.0f; }
 

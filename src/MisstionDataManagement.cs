@@ -84,6 +84,9 @@ public class MisstionDataManagement : InfoManagement
                 var temp = new MisstionData((Dictionary<string, object>)listTemp[i]);
                 m_dataList.Add(temp);
             }
+
+            // Completed missions waiting for their reward keep the alarm on.
+            isMisstionAlarm = m_dataList.Exists(data => null != data && MISSTION_DATA_STATE.COMPLETE == data.state);
         }
 
         // Without a "time" key, m_time and m_day keep their previous values, so the end-time check
@@ -135,8 +138,8 @@ public class MisstionDataManagement : InfoManagement
 
     /// <summary>
     /// Example with _time 12: a set made on the 5th at 09:00 ends at 12:00 that day. One made on
-    /// the 5th at 13:00 stays current through the 5th and ends at 12:00 on the 6th. A gap of two or
-    /// more whole days always ends it. The same-day test compares only the day of the month.
+    /// the 5th at 13:00 stays current through the 5th and ends at 12:00 on the 6th. That is, a set
+    /// ends at the first 12:00 after it was made.
     /// </summary>
     public bool IsEndTime(int _time)
     {
@@ -148,24 +151,14 @@ public class MisstionDataManagement : InfoManagement
             return false;
         }
 
-        // 날짜 다름
-        if ((cur - m_day).Days > 1)
+        // 같은날 _time시, 지났으면 다음날
+        System.DateTime end = m_day.Date.AddHours(_time);
+        if (m_day.Hour >= _time)
         {
-            return true;
+            end = end.AddDays(1);
         }
 
-        // 같은날
-        if (cur.Day == m_day.Day &&
-            m_day.Hour >= _time)
-        {
-            return false;
-        }
-        else if (cur.Hour >= _time)
-        {
-            return true;
-        }
-
-        return false;
+        return cur >= end;
     }
 
     /// <summary>

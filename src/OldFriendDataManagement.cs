@@ -22,10 +22,10 @@ public class OldFriendDataManagement : InfoManagement
     protected List<UserSaveData> m_userList = new List<UserSaveData>();
 
     /// <summary>
-    /// Set by GetOldFriendData and consumed by DeleteOldFriendData, which resets it to -1. It is 0
+    /// Set by GetOldFriendData and consumed by DeleteOldFriendData, which resets it to -1. It is -1
     /// before any pick.
     /// </summary>
-    protected int           m_selectIndex;
+    protected int           m_selectIndex = -1;
 
     public OldFriendDataManagement()
         : base("oldfriend_20160523")
@@ -107,9 +107,10 @@ public class OldFriendDataManagement : InfoManagement
     {
         if (m_userList.Count >= max_count)
         {
-            // Removing entry 0 shifts every remaining index down by one, including the one held in
-            // m_selectIndex.
+            // Removing entry 0 shifts every remaining index down by one, so m_selectIndex follows
+            // it; a picked entry 0 is gone and leaves none picked.
             m_userList.RemoveAt(0);
+            m_selectIndex = System.Math.Max(-1, m_selectIndex - 1);
         }
 
         // Only the fields copied below carry over. All others keep the defaults of

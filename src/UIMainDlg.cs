@@ -35,6 +35,8 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
         btnParty.onClick.AddListener(OpenParty);
         btnInven.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
         btnInven.onClick.AddListener(OpenInven);
+
+        SetMisstionAlarm(XcSingleton<GameInfoMgr>.Instance.misstionData.isMisstionAlarm);
     }
 
     void Update()

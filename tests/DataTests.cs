@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -66,7 +67,11 @@ public class DataTests : GameTest
         Info.userData.GetUserData(1).skill_level = 4;
         Info.invenData.SetInvenData(3, 2, 0);
         Info.acvData.UpdateArchivement(eACV_TYPE.SKL_UPGRADE, 2, false);
+        Info.invenData.getCooltime_stone = 42.5f;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         SaveAndReload();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Assert.Equal(42.5f, Info.invenData.getCooltime_stone);
 
         Assert.Equal(1234, Info.gameData.getGold);
         Assert.Equal(4, Info.userData.GetUserData(1).skill_level);
@@ -75,6 +80,11 @@ public class DataTests : GameTest
         // The file holds Base64 text, not the plain JSON.
         string file = File.ReadAllText(Path.Combine(m_saveDir, "gamedata.bytes"));
         Assert.DoesNotContain("gold", file);
+
+        // The loaded cooldown counts down with the field's time: the start's frame and 29 more.
+        StartGame();
+        Frames(29);
+        Assert.Equal(41.5f, Info.invenData.getCooltime_stone, 3);
     }
 
     //========================================
@@ -129,6 +139,9 @@ public class DataTests : GameTest
         GameObject alarm = MonoSingletonBase<UIMainDlg>.instance.misstionAlarm;
         Assert.Equal(5, misstion.getDataList.Count);
         Assert.Equal(10, Misstion(eMISSTION_TYPE.COLLECT).getRecord.DM_ObjParam);
+        // A new set raises the alarm.
+        Assert.True(alarm.activeSelf);
+        alarm.SetActive(false);
 
         misstion.SetItemCheck(0);
         Assert.Equal(5, Misstion(eMISSTION_TYPE.COLLECT).complete_count);
@@ -167,20 +180,39 @@ public class DataTests : GameTest
         misstion.ResetMisstionComplete();
         Assert.Equal(MISSTION_DATA_STATE.COMPLETE, Misstion(eMISSTION_TYPE.COMPLETE).state);
 
-        SaveAndReload();
-        Assert.Equal(5, Info.misstionData.getDataList.Count);
+        // The next start shows the alarm while completed missions wait.
+        Info.Save();
+        Quit();
+        StartGame();
         Assert.Equal(MISSTION_DATA_STATE.COMPLETE, Misstion(eMISSTION_TYPE.COMPLETE).state);
         Assert.Equal(3, Misstion(eMISSTION_TYPE.HUNT).complete_count);
+        Assert.True(MonoSingletonBase<UIMainDlg>.instance.misstionAlarm.activeSelf);
+
+        // A set made three days ago has ended: the next start renews it.
+        Info.misstionData.SetData(new Dictionary<string, object> { { "time", DateTime.Now.AddDays(-3).Ticks.ToString() } });
+        Info.Save();
+        Quit();
+        StartGame();
+        Assert.Equal(5, Info.misstionData.getDataList.Count);
+        Assert.All(Info.misstionData.getDataList, data => Assert.Equal(MISSTION_DATA_STATE.ACTIVE, data.state));
+        Assert.Equal(0, Misstion(eMISSTION_TYPE.HUNT).complete_count);
+        Assert.False(Info.misstionData.IsEndTime());
     }
 
     [Fact]
     public void DailyMissionsFollowTheMainCharactersLevel()
     {
-        Info.Load();
+        StartGame();
         Info.userData.GetUserData(0).level = 7;
         Info.misstionData.ResetMisstionData();
         Assert.Equal(20, Misstion(eMISSTION_TYPE.COLLECT).getRecord.DM_ObjParam);
         Assert.Equal(11, Misstion(eMISSTION_TYPE.COLLECT).getRecord.index);
+
+        // Its hunt counts common monsters, the Goblin's type in the entity table, on any map.
+        EntityBase goblin = Spawn(101, eENTITY_TYPE.MONSTER, new Vector3(9, 0, 9));
+        for (int i = 0; i < 5; ++i)
+            Info.misstionData.SetKillMonster(goblin);
+        Assert.Equal(MISSTION_DATA_STATE.COMPLETE, Misstion(eMISSTION_TYPE.HUNT).state);
     }
 
     static MisstionDataManagement MadeAt(DateTime _time)
@@ -197,21 +229,16 @@ public class DataTests : GameTest
     {
         DateTime now = DateTime.Now;
         DateTime today = now.Date;
+        DateTime lastNoon = (now.Hour >= 12) ? today.AddHours(12) : today.AddHours(-12);
         Assert.True(new MisstionDataManagement().IsEndTime());
-        Assert.True(MadeAt(now.AddDays(-2).AddHours(-1)).IsEndTime());
         Assert.False(MadeAt(now.AddHours(1)).IsEndTime());
         Assert.Equal(0, MadeAt(now.AddHours(1)).GetRemainTime());
 
-        if (now.Hour >= 12 && now > today.AddHours(12).AddSeconds(5))
-        {
-            Assert.True(MadeAt(today.AddHours(11)).IsEndTime());
-            Assert.False(MadeAt(today.AddHours(12)).IsEndTime());
-        }
-        else if (now.Hour < 12 && now > today.AddSeconds(5))
-        {
-            Assert.False(MadeAt(today.AddDays(-1).AddHours(13)).IsEndTime());
-            Assert.False(MadeAt(today).IsEndTime());
-        }
+        // A set ends at the first 12:00 after it was made: one made at 11:00 on the last noon's
+        // day, or at 13:00 on the day before, has ended; one made since has not.
+        Assert.True(MadeAt(lastNoon.AddHours(-1)).IsEndTime());
+        Assert.True(MadeAt(lastNoon.AddDays(-1).AddHours(1)).IsEndTime());
+        Assert.False(MadeAt(now.AddSeconds(-2)).IsEndTime());
 
         DateTime noon = today.AddHours(12);
         double expected = ((now.Hour >= 12 ? noon.AddDays(1) : noon) - now).TotalSeconds;
@@ -232,16 +259,19 @@ public class DataTests : GameTest
         Info.Load();
         OldFriendDataManagement friends = Info.oldFriendData;
         Assert.Null(friends.GetOldFriendData());
-        for (int i = 1; i <= 21; ++i)
-        {
-            UserSaveData data = new UserSaveData(i);
-            data.level = i;
-            friends.SetUserData(data);
-        }
+        for (int i = 1; i <= 20; ++i)
+            friends.SetUserData(new UserSaveData(i));
+        // With no pick, a delete removes nothing.
+        friends.DeleteOldFriendData();
         Assert.Equal(20, FriendCount(friends));
 
-        UserSaveData picked = friends.GetOldFriendData();
-        Assert.InRange(picked.tableIdx, 2, 21);
+        // An add at the cap drops the first entry; the pick follows the shift.
+        UserSaveData picked;
+        do
+            picked = friends.GetOldFriendData();
+        while (1 == picked.tableIdx);
+        friends.SetUserData(new UserSaveData(21));
+        Assert.Equal(20, FriendCount(friends));
         friends.DeleteOldFriendData();
         friends.DeleteOldFriendData();
         Assert.Equal(19, FriendCount(friends));

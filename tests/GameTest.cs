@@ -18,6 +18,17 @@ public class GameTest : IDisposable
 
     public GameTest()
     {
+        Quit();
+        Directory.CreateDirectory(m_saveDir);
+        Host.SetPaths(FindDataPath(), m_saveDir);
+        Host.SetScreen(1280, 720);
+    }
+
+    /// <summary>
+    /// Ends the game as quitting it does: the scene and the singletons go, the saves stay.
+    /// </summary>
+    protected static void Quit()
+    {
         Host.Reset();
         foreach (Type type in new[] { typeof(XcSingleton<GameInfoMgr>), typeof(XcSingleton<GameLogicMgr>), typeof(XcSingleton<TalkMgr>), typeof(XcSingleton<UIMsgBoxMgr>) })
             SetStatic(type, "m_instance", null);
@@ -25,9 +36,6 @@ public class GameTest : IDisposable
         SetStatic(typeof(UITutorialPopup), "isPlayTutorial", false);
         UINoticeDlg.isCompleteTutorial = false;
         UnityEngine.Analytics.Analytics.sentEvents.Clear();
-        Directory.CreateDirectory(m_saveDir);
-        Host.SetPaths(FindDataPath(), m_saveDir);
-        Host.SetScreen(1280, 720);
     }
 
     public void Dispose()
