@@ -4,7 +4,8 @@
 // input, one a line:
 //   touch F X Y   finger F down, or moved, at screen X Y
 //   release F     finger F lifted
-//   click NAME    the active button of that name is pressed
+//   click NAME    the active button of that name is pressed, or its toggle flipped
+//   click NAME N  the same for the N-th active one of that name
 //   frames N      N frames of 1/30 s
 //   screen        prints the active objects with their texts and positions
 using System;
@@ -17,7 +18,7 @@ static class Program
 
     static int Main(string[] args)
     {
-        string save = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "rpg-scripts");
+        string save = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "rpg-scripts");
         Directory.CreateDirectory(save);
         Host.SetPaths(FindDataPath(), save);
 
@@ -51,8 +52,8 @@ static class Program
                 case "touch": Host.Touch(int.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3])); break;
                 case "release": Host.Release(int.Parse(w[1])); break;
                 case "click":
-                    if (!Host.Click(w[1]))
-                        Console.WriteLine("no active button " + w[1]);
+                    if (!Host.Click(w[1], w.Length > 2 ? int.Parse(w[2]) : 1))
+                        Console.WriteLine("no active button or toggle " + w[1]);
                     break;
                 case "frames":
                     for (int i = int.Parse(w[1]); i > 0; --i)

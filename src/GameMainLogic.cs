@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's start: loads the saves (and with them the tables), builds the main UI, the pad and
+/// The game's start: reads the move way (PlayerPrefs move_way_key), loads the saves (and with them the tables), builds the main UI, the pad and
 /// the party, opens the tutorial, then each frame runs the input and the field's logic.
 /// </summary>
 public class GameMainLogic : MonoSingletonBase<GameMainLogic>
 {
     public const string main_path = "UI/Main/MainDlg";
     public const string pad_path = "UI/Main/Pad";
+    public const string move_way_key = "move_way";
 
     public int moveWayIndex = (int)eUSER_MOVE_WAY.SWIPE;
     public UIJoypad pad_type_2;
@@ -18,6 +19,7 @@ public class GameMainLogic : MonoSingletonBase<GameMainLogic>
 
     void Start()
     {
+        moveWayIndex = PlayerPrefs.GetInt(move_way_key, (int)eUSER_MOVE_WAY.SWIPE);
         XcSingleton<GameInfoMgr>.Instance.Load();
 
         GameObject mainDlg = ResUtil.CreateGameObject(main_path, null);

@@ -35,6 +35,7 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
         btnParty.onClick.AddListener(OpenParty);
         btnInven.onClick.AddListener(SoundMgr.Instance.PlayBtnSound);
         btnInven.onClick.AddListener(OpenInven);
+        invenDlg.btnClose.onClick.AddListener(OnClick_CloseDlg);
 
         SetMisstionAlarm(XcSingleton<GameInfoMgr>.Instance.misstionData.isMisstionAlarm);
     }
@@ -63,6 +64,7 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
         XcSingleton<GameLogicMgr>.Instance.SetUIPause(true);
 
         partyDlg = UIPopupDlg.OpenDlg<UIPopupDlg>(party_path, -1000);
+        partyDlg.btnClose.onClick.AddListener(OnClick_CloseDlg);
         partyDlg.Open();
     }
 
@@ -82,9 +84,25 @@ public class UIMainDlg : MonoSingletonBase<UIMainDlg>
         UIPopupDlg.OpenDlg<UIPopupDlg>(worldmap_path, -1500).Open();
     }
 
+    /// <summary>
+    /// The party or inventory dialog closed with its own button gives back the main buttons and
+    /// the field, as UISkillDlg.OnClick_Close does.
+    /// </summary>
+    void OnClick_CloseDlg()
+    {
+        SetMainBtnActive(true);
+        XcSingleton<GameLogicMgr>.Instance.SetUIPause(false);
+    }
+
+    /// <summary>
+    /// The main buttons come back when a dialog closed itself, so its tab goes back to none and
+    /// opens it again on the next press.
+    /// </summary>
     public void SetMainBtnActive(bool _isActive)
     {
         mainBtn.SetActive(_isActive);
+        if (_isActive)
+            tab.SetState(UITab.eTAB_STATE.none);
     }
 
     public void SetMisstionAlarm(bool _isAlarm)

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Walks the living party members that are neither stunned nor in fear in one direction until
-/// stopped. A screen direction (x, y) walks along the field's x and z.
+/// stopped. A screen direction (x, y) walks along the field's x and z as the camera faces them, so
+/// up on the screen walks away from the camera.
 /// </summary>
 public class UserMoveLogic
 {
@@ -11,7 +12,8 @@ public class UserMoveLogic
 
     public void SetDirMove(Vector3 _dir)
     {
-        m_dir = new Vector3(_dir.x, 0, _dir.y).normalized;
+        float angle = ((int)MonoSingletonBase<GameMainLogic>.instance.getCameraDir - (int)eCAMERA_DIRECTION.FORWARD) * 90.0f;
+        m_dir = (Quaternion.AngleAxis(angle, Vector3.up) * new Vector3(_dir.x, 0, _dir.y)).normalized;
         m_isDirMove = true;
     }
 

@@ -162,29 +162,58 @@ public class DialogTests : GameTest
         Assert.Equal(0, Count("SkillDlg"));
     }
 
+    [Fact]
+    public void DialogsClosedWithTheirOwnButtonsGiveBackTheFieldAndTheirTab()
+    {
+        StartGame();
+        foreach (string[] dlg in new[] { new[] { "tabParty", "btnPartyClose" }, new[] { "tabInven", "btnInvenClose" }, new[] { "tabSkill", "btnSkillClose" } })
+        {
+            Click(dlg[0]);
+            Click(dlg[1]);
+            Assert.Equal(0, UIPopupDlg.openCount);
+            Assert.True(Main.mainBtn.activeSelf);
+
+            Vector3 start = Player.getMover.getPos;
+            Swipe(600, 300, 900, 300);
+            Frames(10);
+            Assert.True(Player.getMover.getPos.x > start.x + 0.5f, dlg[1]);
+            Swipe(600, 300, 610, 300);
+
+            Click(dlg[0]);
+            Assert.Equal(1, UIPopupDlg.openCount);
+            Click(dlg[1]);
+        }
+    }
+
     //========================================
     // Talk board
     //----------------------------------------
     [Fact]
-    public void TalkBoardSlidesInAndOutThenEndsAndIsDestroyed()
+    public void TalkBoardOpensPastTheQuietTimeSlidesInAndOutAndIsDestroyed()
     {
         StartGame();
-        UITalkDlg dlg = UITalkDlg.OpenDlg();
-        Assert.Equal("AttachUI", dlg.transform.parent.gameObject.name);
-        bool ended = false;
-        dlg.Open("Aren", "Hello there.", () => ended = true);
-        Assert.Equal("Hello there.", dlg.textDest.text);
-        Assert.Equal(dlg.startpos.localPosition, dlg.transform.localPosition);
+        // A fight that keeps clearing the time keeps the party quiet.
+        for (float t = 0; t < Define.talk_quiet_time + 5; t += 10)
+        {
+            Player.SetState(eENTITY_FSM.BE_HIT);
+            Tick(10);
+        }
+        Assert.Equal(0, Count("TalkBoard"));
 
-        Frames(10);
+        Tick(Define.talk_quiet_time);
+        UITalkDlg dlg = Find("TalkBoard").GetComponent<UITalkDlg>();
+        Assert.Equal("AttachUI", dlg.transform.parent.gameObject.name);
+        Assert.Contains(dlg.textName.text, new[] { "Aren", "Lia" });
+        Assert.Equal("All quiet. Let us keep moving.", dlg.textDest.text);
         Assert.Equal(dlg.endpos.localPosition, dlg.transform.localPosition);
+        // No second board while it is on screen.
+        Tick(Define.talk_quiet_time + 1);
         Assert.Equal(1, Count("TalkBoard"));
 
         Click("btnTalk");
         Frames(9);
-        Assert.False(ended);
+        Assert.Equal(1, Count("TalkBoard"));
         Frames(1);
-        Assert.True(ended);
         Assert.Equal(0, Count("TalkBoard"));
     }
 

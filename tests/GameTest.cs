@@ -76,6 +76,19 @@ public class GameTest : IDisposable
             Host.RunFrame(Frame);
     }
 
+    /// <summary>
+    /// One finger down, moved and lifted, a frame each.
+    /// </summary>
+    protected static void Swipe(float _x0, float _y0, float _x1, float _y1)
+    {
+        Host.Touch(0, _x0, _y0);
+        Frames(1);
+        Host.Touch(0, _x1, _y1);
+        Frames(1);
+        Host.Release(0);
+        Frames(1);
+    }
+
     protected static GameObject Find(string _name)
     {
         return Host.objects.Find(go => go.name == _name && go.activeInHierarchy);

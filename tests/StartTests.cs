@@ -6,16 +6,6 @@ using Xunit;
 /// </summary>
 public class StartTests : GameTest
 {
-    static void Swipe(float _x0, float _y0, float _x1, float _y1)
-    {
-        Host.Touch(0, _x0, _y0);
-        Frames(1);
-        Host.Touch(0, _x1, _y1);
-        Frames(1);
-        Host.Release(0);
-        Frames(1);
-    }
-
     [Fact]
     public void SwipeMovesThePartyAndATapStopsIt()
     {
@@ -42,22 +32,40 @@ public class StartTests : GameTest
         Swipe(600, 100, 600, 500);
         Frames(10);
         Assert.True(Player.getMover.getPos.z > stopped.z + 0.5f);
+
+        // After a turn to the right the camera faces +x: up on the screen walks that way.
+        Swipe(600, 300, 610, 300);
+        GameMainLogic.instance.SetCameraRot(true);
+        Vector3 before = Player.getMover.getPos;
+        Swipe(600, 100, 600, 500);
+        Frames(10);
+        Assert.True(Player.getMover.getPos.x > before.x + 0.5f);
+        Assert.Equal(before.z, Player.getMover.getPos.z, 3);
     }
 
     [Fact]
-    public void JoypadModeOpensThePadWhereTheFingerWentDown()
+    public void JoypadModeWalksThePartyWhileTheFingerThatOpenedThePadIsDown()
     {
+        PlayerPrefs.SetInt(GameMainLogic.move_way_key, (int)eUSER_MOVE_WAY.JOYPAD);
         StartGame();
-        GameMainLogic.instance.moveWayIndex = (int)eUSER_MOVE_WAY.JOYPAD;
         Vector3 start = Player.getMover.getPos;
 
-        Swipe(100, 200, 900, 200);
-        Frames(10);
-
+        Host.Touch(0, 100, 200);
+        Frames(1);
         UIJoypad pad = GameMainLogic.instance.pad_type_2;
         Assert.True(pad.gameObject.activeSelf);
         Assert.Equal(Camera.main.ScreenPointToRay(new Vector3(100, 200, 0)).origin, pad.transform.position);
-        Assert.Equal(start, Player.getMover.getPos);
+        Host.Touch(0, 100, 400);
+        Frames(20);
+        Assert.True(Player.getMover.getPos.z - start.z > 1.5f);
+        Assert.Equal(start.x, Player.getMover.getPos.x, 3);
+
+        Host.Release(0);
+        Frames(1);
+        Vector3 stopped = Player.getMover.getPos;
+        Frames(10);
+        Assert.Equal(stopped, Player.getMover.getPos);
+        Assert.False(pad.gameObject.activeSelf);
     }
 
     [Theory]
@@ -102,9 +110,7 @@ public class StartTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("tutorial", 0));
 
         // The next start skips it.
-        Host.Reset();
-        SetStatic(typeof(UITutorialPopup), "isPlayTutorial", false);
-        UINoticeDlg.isCompleteTutorial = false;
+        Quit();
         StartGame();
         Assert.Null(Find("Tutorial"));
         Assert.True(UINoticeDlg.isCompleteTutorial);
@@ -114,12 +120,14 @@ public class StartTests : GameTest
     public void TutorialWithTheReviewToggleOffIsShownAgain()
     {
         StartGame();
-        Find("toggleReview").GetComponent<UnityEngine.UI.Toggle>().isOn = false;
+        Assert.True(Host.Click("toggleReview"));
         for (int i = 0; i < 3; ++i)
             Host.Click("btnTutorial");
-
         Assert.Null(Find("Tutorial"));
-        Assert.Equal(0, PlayerPrefs.GetInt("tutorial", 0));
+
+        Quit();
+        StartGame();
+        Assert.NotNull(Find("image0"));
     }
 
     [Fact]

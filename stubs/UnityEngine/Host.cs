@@ -43,17 +43,24 @@ namespace UnityEngine
             Input.s_touches[i] = touch;
         }
 
-        /// <summary>Presses the active button of that name; false when there is none.</summary>
-        public static bool Click(string _name)
+        /// <summary>
+        /// Presses the _nth active button of that name, or flips the _nth active toggle; false when
+        /// there is none.
+        /// </summary>
+        public static bool Click(string _name, int _nth = 1)
         {
             foreach (GameObject go in objects)
             {
                 var button = go.GetComponent<UnityEngine.UI.Button>();
-                if (go.name == _name && go.activeInHierarchy && button != null)
-                {
+                var toggle = go.GetComponent<UnityEngine.UI.Toggle>();
+                if (go.name != _name || !go.activeInHierarchy || (button == null && toggle == null) || 0 < --_nth)
+                    continue;
+
+                if (button != null)
                     button.onClick.Invoke();
-                    return true;
-                }
+                else
+                    toggle.isOn = !toggle.isOn;
+                return true;
             }
             return false;
         }
