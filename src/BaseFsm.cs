@@ -13,11 +13,6 @@ public class BaseFsm<T>
         m_fsmType = _fsmType;
     }
 
-    public T getFsmType
-    {
-        get { return m_fsmType; }
-    }
-
     public virtual void Enter(MsgBase _msg) { }
     public virtual void Update() { }
     public virtual void End() { }

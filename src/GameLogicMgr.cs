@@ -16,7 +16,6 @@ public class GameLogicMgr
     // 프로퍼티
     //----------------------------------------
     public EntityBase getPlayer { get { return XcSingleton<GameInfoMgr>.Instance.userData.getMainEntity; } }
-    public List<EntityBase> getEntityList { get { return m_entityList; } }
     public UserMoveLogic userMoveLogic { get { return m_userMoveLogic; } }
     public UserGroup userGroup { get { return m_userGroup; } }
     public bool isUIPause { get { return m_isUIPause; } }

@@ -6,13 +6,7 @@ using UnityEngine;
 /// </summary>
 public class MisstionRecordGroup
 {
-    public int level;
     public List<MisstionRecord> recordList = new List<MisstionRecord>();
-
-    public MisstionRecordGroup(int _level)
-    {
-        level = _level;
-    }
 
     /// <summary>
     /// The group's first mission of the type, or null.

@@ -15,7 +15,7 @@ public class MisstionTable
         {
             MisstionRecord record = new MisstionRecord(row);
             if (!m_groupList.ContainsKey(record.Level))
-                m_groupList.Add(record.Level, new MisstionRecordGroup(record.Level));
+                m_groupList.Add(record.Level, new MisstionRecordGroup());
 
             m_groupList[record.Level].recordList.Add(record);
             m_recordList[record.index] = record;

@@ -15,7 +15,6 @@ public class SoundMgr : XcSingleton<SoundMgr>
             m_source = new GameObject("SoundMgr").AddComponent<AudioSource>();
 
         m_source.clip = Resources.Load<AudioClip>(_path);
-        m_source.loop = (WrapMode.Loop == _wrapMode);
         m_source.Play();
     }
 

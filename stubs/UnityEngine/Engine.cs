@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's services: Time, Screen, Debug, PlayerPrefs, Application, Input,
-// Camera, Animator, Sprite, AudioClip and AudioSource. The host sets time, screen, paths and
-// touches through Host.
+// Stand-in for the Unity engine's services: Time, Screen, Debug, PlayerPrefs, RuntimePlatform,
+// Application, Touch, TouchPhase, Input, WrapMode, Camera, Animator, Sprite, AudioClip and
+// AudioSource. The host sets time, screen, paths and touches through Host.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,10 +28,8 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         OSXEditor,
-        WindowsEditor,
         LinuxPlayer,
         IPhonePlayer,
-        Android,
     }
 
     public static class Application
@@ -103,11 +101,7 @@ namespace UnityEngine
 
     public enum WrapMode
     {
-        Default = 0,
         Once = 1,
-        Loop = 2,
-        PingPong = 4,
-        ClampForever = 8,
     }
 
     public class Camera : Behaviour
@@ -128,7 +122,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 _pos)
         {
             Vector3 origin = transform.position + new Vector3(_pos.x - Screen.width * 0.5f, _pos.y - Screen.height * 0.5f, 0);
-            return new Ray(origin, new Vector3(0, 0, 1));
+            return new Ray(origin);
         }
     }
 
@@ -155,7 +149,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop;
 
         public void Play()
         {

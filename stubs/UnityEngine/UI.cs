@@ -11,7 +11,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> m_listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction _call) { m_listeners.Add(_call); }
-        public void RemoveListener(UnityAction _call) { m_listeners.Remove(_call); }
 
         public void Invoke()
         {
