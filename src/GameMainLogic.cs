@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's start: reads the move way (PlayerPrefs move_way_key), loads the saves (and with them the tables), builds the main UI, the pad and
-/// the party, opens the tutorial, then each frame runs the input and the field's logic.
+/// The game's start: reads the move way (PlayerPrefs move_way_key), loads the saves (and with them
+/// the tables), builds the main UI, the pad and the party, opens the tutorial, then each frame
+/// runs the input and the field's logic.
 /// </summary>
 public class GameMainLogic : MonoSingletonBase<GameMainLogic>
 {

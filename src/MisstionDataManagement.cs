@@ -151,7 +151,7 @@ public class MisstionDataManagement : InfoManagement
             return false;
         }
 
-        // 같은날 _time시, 지났으면 다음날
+        // The first _time o'clock after the set was made.
         System.DateTime end = m_day.Date.AddHours(_time);
         if (m_day.Hour >= _time)
         {
