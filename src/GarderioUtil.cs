@@ -42,6 +42,7 @@ public class GarderioUtil
 		}catch(System.Exception ex)
 		{
 			Debug.LogError("FileSystemUtil::ReadResFile() : ]" + _path + "[" + ex.ToString());
+			return false;
 		}
 		return true;
 	}
@@ -61,7 +62,7 @@ public class GarderioUtil
 		BinaryWriter bw = new BinaryWriter(memStream);
 		_writeData(bw);
 		bw.Close();
-		byte[] data = memStream.GetBuffer();
+		byte[] data = memStream.ToArray();
 		memStream.Close();
 		
 		bw = new BinaryWriter(fileStream);
@@ -81,7 +82,7 @@ public class GarderioUtil
 			Debug.LogWarning("BinaryUtil::ReadFile()[ no Exists path :" + fileName);
 			return false;
 		}
-		FileStream fileStream = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.ReadWrite);
+		using FileStream fileStream = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.ReadWrite);
 		
 		BinaryReader br = new BinaryReader(fileStream);
 		// The file holds a single length-prefixed string, matching the Write(string) call in
@@ -113,7 +114,7 @@ public class GarderioUtil
 		BinaryWriter bw = new BinaryWriter(memStream);
 		_writeData(bw);
 		bw.Close();
-		byte[] data = memStream.GetBuffer();
+		byte[] data = memStream.ToArray();
 		memStream.Close();
 		
 		bw = new BinaryWriter(fileStream);

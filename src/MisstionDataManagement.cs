@@ -186,7 +186,7 @@ public class MisstionDataManagement : InfoManagement
     }
 
     /// <summary>
-    /// Marks the COMPLETE-type mission done only when every other non-null mission is
+    /// Marks the still ACTIVE COMPLETE-type mission done only when every other non-null mission is
     /// RECEIVE_COMPLETE. Any other state returns early and changes nothing.
     /// </summary>
     public void ResetMisstionComplete()
@@ -210,7 +210,7 @@ public class MisstionDataManagement : InfoManagement
             }
         }
 
-        if (null != data)
+        if (null != data && MISSTION_DATA_STATE.ACTIVE == data.state)
         {
             data.state = MISSTION_DATA_STATE.COMPLETE;
         }

@@ -53,9 +53,7 @@ public class PontencyRecord
         Calc_Factor1 = Converter.Get<float>( _data, "Calc_Factor1", 0.0f );
         Calc_Factor2 = Converter.Get<float>( _data, "Calc_Factor2", 0.0f );
         Calc_Factor3 = Converter.Get<float>( _data, "Calc_Factor3", 0.0f );
-        // Duration is parsed as an int and then widened, so a fractional Duration cell in a row
-        // does not come through as a fraction. Skl_Lv_Duration is parsed as a float.
-        Duration = (float)Converter.Get<int>( _data, "Duration", 0 );
+        Duration = Converter.Get<float>( _data, "Duration", 0.0f );
         Skl_Lv_Duration = Converter.Get<float>( _data, "Skl_Lv_Duration", 0.0f );
         Calc_Fluc = Converter.Get<eCalc_Fluc>( _data, "Calc_Fluc", eCalc_Fluc.NONE );
         buffType = Converter.Get<ePONTENCY_BUFF_TYPE>( _data, "Potency_Type", ePONTENCY_BUFF_TYPE.NONE );

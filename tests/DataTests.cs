@@ -51,6 +51,14 @@ public class DataTests : GameTest
         Assert.Equal(12.5f, read.GetRecord(7).Calc_Factor1);
         Assert.Equal(3.75f, read.GetRecord(7).GetDuration(3));
         Assert.Null(read.GetRecord(5));
+
+        // The file holds just the table's bytes; a truncated one is refused.
+        var table = new MemoryStream();
+        written.WriteDataDelegate(new BinaryWriter(table));
+        string file = Path.Combine(m_saveDir, "Resources", "Table", "Pontency.bytes");
+        Assert.Equal(table.ToArray(), File.ReadAllBytes(file));
+        File.WriteAllBytes(file, table.ToArray()[..^1]);
+        Assert.False(GarderioUtil.ReadResFile("table/pontency", read.ReadDataDelegate));
     }
 
     //========================================
@@ -80,6 +88,9 @@ public class DataTests : GameTest
         // The file holds Base64 text, not the plain JSON.
         string file = File.ReadAllText(Path.Combine(m_saveDir, "gamedata.bytes"));
         Assert.DoesNotContain("gold", file);
+        // It ends where the JSON ends.
+        using (var reader = new BinaryReader(File.OpenRead(Path.Combine(m_saveDir, "gamedata.bytes"))))
+            Assert.Equal((byte)'}', Convert.FromBase64String(reader.ReadString())[^1]);
 
         // The loaded cooldown counts down with the field's time: the start's frame and 29 more.
         StartGame();
@@ -197,6 +208,11 @@ public class DataTests : GameTest
         Assert.All(Info.misstionData.getDataList, data => Assert.Equal(MISSTION_DATA_STATE.ACTIVE, data.state));
         Assert.Equal(0, Misstion(eMISSTION_TYPE.HUNT).complete_count);
         Assert.False(Info.misstionData.IsEndTime());
+
+        // A received reward is not offered again.
+        Info.misstionData.getDataList.ForEach(data => data.state = MISSTION_DATA_STATE.RECEIVE_COMPLETE);
+        Info.misstionData.ResetMisstionComplete();
+        Assert.Equal(MISSTION_DATA_STATE.RECEIVE_COMPLETE, Misstion(eMISSTION_TYPE.COMPLETE).state);
     }
 
     [Fact]
