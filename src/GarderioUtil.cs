@@ -15,18 +15,17 @@ public class GarderioUtil
 
 	public static bool ReadResFile(string _filename, ReadDataDelegate _readData)
 	{
-		string _path = _filename;
 		// An empty name is rejected before any load is attempted; a null name would throw here
 		// instead.
-		if(0 >= _path.Length)
+		if(0 >= _filename.Length)
 		{
-			Debug.LogError("CFileSystem::ReadResFile()[ _path error length ]");
+			Debug.LogError("CFileSystem::ReadResFile()[ _filename error length ]");
 			return false;
 		}
 		
 		try
 		{
-			TextAsset ta = ResUtil.LoadTextAsset(_path);
+			TextAsset ta = ResUtil.LoadTextAsset(_filename);
 			if( null == ta )
 			{
 				return false;
@@ -41,7 +40,7 @@ public class GarderioUtil
 			
 		}catch(System.Exception ex)
 		{
-			Debug.LogError("FileSystemUtil::ReadResFile() : ]" + _path + "[" + ex.ToString());
+			Debug.LogError("FileSystemUtil::ReadResFile() : ]" + _filename + "[" + ex.ToString());
 			return false;
 		}
 		return true;

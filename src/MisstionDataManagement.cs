@@ -459,7 +459,7 @@ public class MisstionDataManagement : InfoManagement
         UserSaveData data = XcSingleton<GameInfoMgr>.Instance.userData.GetMainCharData();
         if (null != data)
         {
-            level = (int)data.level;
+            level = data.level;
         }
 
         // With no mission group for the level, nothing changes, including the timestamp.

@@ -585,7 +585,7 @@ public class PontencyRecord
     /// </summary>
     public float GetCalc( float _entity_attack, int _skill_level, float _target_defence, int _char_lev, int _enemy_lev )
     {
-        return ((_entity_attack*100)/(_target_defence+100))*(1.0f+((float)(_char_lev-_enemy_lev)/25.0f));
+        return ((_entity_attack*100)/(_target_defence+100))*(1.0f+((_char_lev-_enemy_lev)/25.0f));
     }
 
     /// <summary>
@@ -600,7 +600,7 @@ public class PontencyRecord
             return 0.0f;
         }
 
-        return (Calc_Factor1 + ((float)_skill_level/Calc_Factor2));
+        return (Calc_Factor1 + (_skill_level/Calc_Factor2));
     }
 
     /// <summary>
@@ -614,7 +614,7 @@ public class PontencyRecord
             return 0.0f;
         }
 
-        return (float)Calc_Factor1 + ((float)_skill_level*Calc_Factor2) + (((float)_entity_attack)/Calc_Factor3);
+        return Calc_Factor1 + (_skill_level*Calc_Factor2) + (_entity_attack/Calc_Factor3);
     }
 
     /// <summary>
@@ -629,8 +629,8 @@ public class PontencyRecord
             return 0.0f;
         }
 
-        return ((_entity_attack*(Calc_Factor1 + ((float)_skill_level/Calc_Factor2)))*100) /
-            (100+_target_defence)*(1.0f+((float)(_char_lev-_enemy_lev)/25.0f));
+        return ((_entity_attack*(Calc_Factor1 + (_skill_level/Calc_Factor2)))*100) /
+            (100+_target_defence)*(1.0f+((_char_lev-_enemy_lev)/25.0f));
     }
 
     /// <summary>
@@ -645,12 +645,12 @@ public class PontencyRecord
             return 0.0f;
         }
 
-        return ((_entity_attack*(float)_skill_level)/Calc_Factor1) + Calc_Factor2;
+        return ((_entity_attack*_skill_level)/Calc_Factor1) + Calc_Factor2;
     }
 
     public float GetCalc_5( float _entity_attack, int _skill_level, float _target_defence, int _char_lev, int _enemy_lev )
     {
-        return (float)Calc_Factor1 + ((float)_skill_level*Calc_Factor2);
+        return Calc_Factor1 + (_skill_level*Calc_Factor2);
     }
 
     /// <summary>
@@ -663,12 +663,12 @@ public class PontencyRecord
         {
             Debug.LogError( "GetCalc_2[0 >= GetCalc_4] : " + Calc_Factor3 );
         }
-        return Calc_Factor1 + (_skill_level/Calc_Factor2) + ((float)_entity_attack/Calc_Factor3);
+        return Calc_Factor1 + (_skill_level/Calc_Factor2) + (_entity_attack/Calc_Factor3);
     }
 
     public float GetCalc_7( float _entity_attack, int _skill_level, float _target_defence, int _char_lev, int _enemy_lev )
     {
-        return Calc_Factor1 + (float)_skill_level;
+        return Calc_Factor1 + _skill_level;
     }
 
     public float GetCalc_8()

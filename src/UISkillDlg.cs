@@ -123,7 +123,7 @@ public class UISkillDlg : UIPopupDlg {
         // For example, skill level 3 shows "Lv.3 ▶ Lv.4".
         textLevel.text = string.Format("Lv.{0} ▶ Lv.{1}", m_select.getUserSaveData.skill_level, m_select.getUserSaveData.skill_level + 1);
         // The cost is for the current level, the same value OnEventSkillUp charges.
-        textCost.text = MathUtil.GetGoldString(Define.GetSkillUp_NeedGold((int)m_select.getUserSaveData.skill_level));
+        textCost.text = MathUtil.GetGoldString(Define.GetSkillUp_NeedGold(m_select.getUserSaveData.skill_level));
     }
 
     public override void Open()
@@ -207,7 +207,7 @@ public class UISkillDlg : UIPopupDlg {
             return;
         }
 
-        int skill_level = (int)m_select.getUserSaveData.skill_level;
+        int skill_level = m_select.getUserSaveData.skill_level;
         int level = m_select.getUserSaveData.getLevel;
         long gold = Define.GetSkillUp_NeedGold(skill_level);
 
@@ -242,7 +242,7 @@ public class UISkillDlg : UIPopupDlg {
         if (!EntityBase.IsLife(m_select.getUserSaveData.entityBase))
             return;
 
-        int skill_level = (int)m_select.getUserSaveData.skill_level;
+        int skill_level = m_select.getUserSaveData.skill_level;
         int level = m_select.getUserSaveData.getLevel;
         long gold = Define.GetSkillUp_NeedGold(skill_level);
 
@@ -263,10 +263,10 @@ public class UISkillDlg : UIPopupDlg {
         }
 
         // The cost was read before this increment, so the old level's price is charged.
-        m_select.getUserSaveData.skill_level = (int)(m_select.getUserSaveData.skill_level) + 1;
+        m_select.getUserSaveData.skill_level = m_select.getUserSaveData.skill_level + 1;
         m_select.userSkillInfo.skillEffect.Open();
 
-        skill.SetLevel((int)m_select.getUserSaveData.skill_level);
+        skill.SetLevel(m_select.getUserSaveData.skill_level);
 
         XcSingleton<GameInfoMgr>.Instance.gameData.AddGold(-gold);
 

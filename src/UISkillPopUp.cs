@@ -44,7 +44,7 @@ public class UISkillPopUp : UIPopupDlg {
         textPreLevel.text = string.Format("Lv.{0}", _usersavedata.skill_level);
         textNextLevel.text = string.Format("Lv.{0}", _usersavedata.skill_level + 1);
         // Shows the price for the current level, the same value charged on confirm.
-        textNeedGold.text = string.Format("{0}G", MathUtil.GetGoldString(Define.GetSkillUp_NeedGold((int)_usersavedata.skill_level)));
+        textNeedGold.text = string.Format("{0}G", MathUtil.GetGoldString(Define.GetSkillUp_NeedGold(_usersavedata.skill_level)));
     }
 
     private void OnClickBuy()
