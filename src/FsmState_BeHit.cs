@@ -1,6 +1,6 @@
 using UnityEngine;
 
-#region FsmState_BeHit Complete Implementation
+#region FsmState_BeHit
 [System.Serializable]
 public class FsmState_BeHit : EntityFsm
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-#region FsmState_Fear Complete Implementation
+#region FsmState_Fear
 /// <summary>
 /// Fear state with NoFear trigger cleanup
 /// </summary>
@@ -28,7 +28,7 @@ public class FsmState_Fear : EntityFsm
         {
             // Random heading of 0 to 361 degrees, at up to half of spawnRound; a spawnRound of 10
             // gives a point within 5 units of spawnPos.
-            Vector3 vDir = Quaternion.AngleAxis(UnityEngine.Random.Range(0.0f, 361.0f), Vector3.up) * Vector3.left * UnityEngine.Random.Range(0.0f, getEntity.getData.spawnRound * 0.5f); ;
+            Vector3 vDir = Quaternion.AngleAxis(UnityEngine.Random.Range(0.0f, 361.0f), Vector3.up) * Vector3.left * UnityEngine.Random.Range(0.0f, getEntity.getData.spawnRound * 0.5f);
             getEntity.getMover.SetMove(getEntity.getData.spawnPos + vDir);
         }
     }
