@@ -17,7 +17,7 @@ public class InputCheck_Rotate : InputCheckBase
 		if(m_isbegin_t1 == false)
 			return;
 
-		float ss = Screen.width * 0.5f;
+		float halfWidth = Screen.width * 0.5f;
 		Vector3 disdelta = InputWrapper.Touch0 - m_begin_t0;
 		Vector3 disdelta1 = InputWrapper.Touch1 - m_begin_t1;
 		float disMag = new Vector2(disdelta.x / Screen.width, disdelta.y / Screen.height).magnitude;
@@ -39,7 +39,7 @@ public class InputCheck_Rotate : InputCheckBase
 			InputActionMgr.instance.SetState(eINPUT_ACTION.ACTION);
 			// The side is always taken from the first touch's start point, so the direction is
 			// inverted between the two branches.
-			if(ss > m_begin_t0.x)
+			if(halfWidth > m_begin_t0.x)
 				GameMainLogic.instance.SetCameraRot(false);
 			else
 				GameMainLogic.instance.SetCameraRot(true);
@@ -48,7 +48,7 @@ public class InputCheck_Rotate : InputCheckBase
 		{
 			m_isCheck = true;
 			InputActionMgr.instance.SetState(eINPUT_ACTION.ACTION);
-			if(ss > m_begin_t0.x)
+			if(halfWidth > m_begin_t0.x)
 				GameMainLogic.instance.SetCameraRot(true);
 			else
 				GameMainLogic.instance.SetCameraRot(false);

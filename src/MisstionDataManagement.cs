@@ -126,8 +126,8 @@ public class MisstionDataManagement : InfoManagement
     {
         get
         {
-            long tiks = (System.DateTime.Now.Ticks - m_day.Ticks) / 10000000;
-            if (0 >= tiks)
+            long seconds = (System.DateTime.Now.Ticks - m_day.Ticks) / System.TimeSpan.TicksPerSecond;
+            if (0 >= seconds)
             {
                 return false;
             }
@@ -182,7 +182,7 @@ public class MisstionDataManagement : InfoManagement
             endTicks = end.Ticks + System.TimeSpan.FromDays(1).Ticks;
         }
 
-        return (endTicks - cur.Ticks) / 10000000;
+        return (endTicks - cur.Ticks) / System.TimeSpan.TicksPerSecond;
     }
 
     /// <summary>

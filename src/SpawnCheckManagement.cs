@@ -38,8 +38,8 @@ public class SpawnCheckData
     /// </summary>
     public bool IsEndTime()
     {
-        long tiks = (System.DateTime.Now.Ticks - startTime) / 10000000;
-        return (600 < tiks);
+        long seconds = (System.DateTime.Now.Ticks - startTime) / System.TimeSpan.TicksPerSecond;
+        return (600 < seconds);
     }
 
     public void SetData(Dictionary<string, object> reader)

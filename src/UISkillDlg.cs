@@ -321,8 +321,8 @@ public class UISkillDlg : UIPopupDlg {
 
         // The slots are built here, so any list assigned in the inspector is replaced. Slot i sits
         // at x = i * gab; with gab 180, slot 4 is at 720. Labels run 1 to 5.
-        userInfoList = new UIUserInfoSlot[5];
-        for (int i = 0; i != 5; ++i)
+        userInfoList = new UIUserInfoSlot[UserData.max_count];
+        for (int i = 0; i != UserData.max_count; ++i)
         {
             GameObject obj = ResUtil.CreateGameObject("UI/Popup/Prefabs/UIUserInfoSlot", attachParent);
             obj.transform.localPosition = new Vector3(i * gab, 0, 0);

@@ -17,18 +17,18 @@ public class UIUseItemCoolTimeDlg : UIPopupDlg {
         if (null == invenslot)
             return;
 
-        int useGold = 0;
+        int useCount = 0;
         // Stone items cost operation value 115, all others 116. Open uses the same rule for its
         // text, so the two must stay in step.
         if (invenslot.getInvenSaveData.getItemRecord.isStone)
-            useGold = XcSingleton<TableMgr>.Instance.operationTable.GetData(115);
+            useCount = XcSingleton<TableMgr>.Instance.operationTable.GetData(115);
         else
-            useGold = XcSingleton<TableMgr>.Instance.operationTable.GetData(116);
+            useCount = XcSingleton<TableMgr>.Instance.operationTable.GetData(116);
 
         int mycount = XcSingleton<GameInfoMgr>.Instance.invenData.GetPostionCount();
         // When too few are held, the message box is stored on the inventory dialog and nothing
         // changes.
-        if(mycount < useGold)
+        if(mycount < useCount)
         {
             MonoSingletonBase<UIMainDlg>.instance.invenDlg.popup = XcSingleton<UIMsgBoxMgr>.Instance.OpenMsgBox(XcSingleton<TableMgr>.Instance.stringTable.GetText(813), UIMsgBox.eBTN_TYPE.OK_BTN, null, null);
             return;
@@ -51,7 +51,7 @@ public class UIUseItemCoolTimeDlg : UIPopupDlg {
 
         // Items are removed only after the cooldown was reset. Then the game saves and the
         // inventory refreshes.
-        XcSingleton<GameInfoMgr>.Instance.invenData.DeleteItem_smallCount(eITEM_TYPE.ITEM, 2, useGold);
+        XcSingleton<GameInfoMgr>.Instance.invenData.DeleteItem_smallCount(eITEM_TYPE.ITEM, InvenData.potion_type, useCount);
         XcSingleton<GameInfoMgr>.Instance.Save();
         
         MonoSingletonBase<UIMainDlg>.instance.invenDlg.Reset();
@@ -79,13 +79,13 @@ public class UIUseItemCoolTimeDlg : UIPopupDlg {
         if (null == invenslot)
             return;
 
-        int useGold = 0;
+        int useCount = 0;
         if (invenslot.getInvenSaveData.getItemRecord.isStone)
-            useGold = XcSingleton<TableMgr>.Instance.operationTable.GetData(115);
+            useCount = XcSingleton<TableMgr>.Instance.operationTable.GetData(115);
         else
-            useGold = XcSingleton<TableMgr>.Instance.operationTable.GetData(116);
+            useCount = XcSingleton<TableMgr>.Instance.operationTable.GetData(116);
 
         if (null != textDest)
-            textDest.text = string.Format(XcSingleton<TableMgr>.Instance.stringTable.GetText(2924),useGold);
+            textDest.text = string.Format(XcSingleton<TableMgr>.Instance.stringTable.GetText(2924),useCount);
     }
 }
